@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -44,6 +45,16 @@ public class Scene : IDisposable {
 		body.AddComponent<Renderer>();
 		body.transform.parent = character.transform;
 		return character;
+	}
+	
+	// The GameObject the Action scripts find, with a blank clip for each sound, named as its field.
+	protected static void Sounds () {
+		GameObject maze = new GameObject("MazeGenerator");
+		maze.AddComponent<AudioSource>();
+		SoundScript sounds = maze.AddComponent<SoundScript>();
+		foreach (FieldInfo clip in typeof(SoundScript).GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)) {
+			clip.SetValue(sounds, new AudioClip(clip.Name));
+		}
 	}
 	
 	protected static void Run (float seconds, float deltaTime=0.1f) {
