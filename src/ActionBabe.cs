@@ -62,13 +62,11 @@ public class ActionBabe : MonoBehaviour {
 				}
 				
 				//push player into wall
-				else if(tmp.tag=="Player") {
+				else if(tmp.tag=="Player" && player==null) {
 					tmp.particleSystem.Play ();
 					// Hides the player after one second and restores them at start after three;
-					// this runs on every frame the ray hits, so several invokes can be queued.
+					// one victim at a time, until RespawnKilledPlayer.
 					Invoke("KillPlayer",1);
-					// Only the most recent hit player is remembered, so queued invokes act on
-					// whoever was hit last.
 					player = tmp;
 					//make him appear if he's dead
 					Invoke("RespawnKilledPlayer",3);
@@ -139,5 +137,6 @@ public class ActionBabe : MonoBehaviour {
 	void RespawnKilledPlayer() {
 		player.BroadcastMessage("RespawnAtStart");
 		player.transform.GetChild(0).renderer.enabled=true;
+		player = null;
 	}
 }

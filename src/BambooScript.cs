@@ -23,13 +23,11 @@ public class BambooScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		time=Time.time-starttime;
 		if (lerp) {		
-			// time is one frame behind, and zero on the first frame, which matches the scale
-			// already set in Start.
 			lerpScale = Vector3.Lerp(startScale, endScale, time);
 			transform.localScale=lerpScale;
 		}
-		time=Time.time-starttime;
 		if(time>1.0) {
 			lerp=false;
 		}

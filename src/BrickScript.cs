@@ -13,15 +13,15 @@ public class BrickScript : MonoBehaviour {
 	
 	//detect if brick hit by brick and destroy it
 	void OnTriggerEnter(Collider other) {
-		if(other.gameObject.layer==16) {
+		if(enabled && other.gameObject.layer==16) {
 			//another brick arrived
 			Destroy(other.gameObject);
 		}
 	}
 	
 	/// <summary>
-	/// Turning the behaviour off does not stop trigger callbacks in Unity, so OnTriggerEnter can
-	/// still fire after this runs.
+	/// Turning the behaviour off does not stop trigger callbacks in Unity, so OnTriggerEnter
+	/// checks enabled itself.
 	/// </summary>
 	void DisableScript() {
 		enabled = false;

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Placed on the goal trigger; the first character to enter sets the winner text, and any later
-/// entry overwrites it.
+/// Placed on the goal trigger; the first character to enter sets the winner text, and later
+/// entries leave it.
 /// </summary>
 public class Finish : MonoBehaviour {
 	public GUIText finishtext;
@@ -13,6 +13,7 @@ public class Finish : MonoBehaviour {
 
 	//when a character enters the goal (=> collides with trigger) announce the winner
 	void OnTriggerEnter(Collider other) {        // other = collider, that touches trigger
+		if (finishtext.enabled) return;
 		// Assumes anything entering the trigger carries a MoveCharacter component.
 		finishtext.text=other.gameObject.GetComponent<MoveCharacter>().whatAmI+" won";
 		finishtext.enabled=true;
