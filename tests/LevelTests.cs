@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -34,5 +37,82 @@ public class LevelTests : Scene {
 		late.transform.position = Vector3.zero;
 		Run(0.2f);
 		Assert.NotNull(GameObject.Find("late"));
+	}
+	
+	[Fact]
+	public void CountdownFromFiveThenTwoPairsTradePositionsPlayersAndCameras () {
+		CharSwap swap = new GameObject("CharSwap").AddComponent<CharSwap>();
+		swap.gui = swap.gameObject.AddComponent<GUIText>();
+		GameObject[] characters = {
+			swap.jesus = Character<ActionJesus>(1, new Vector3(0,0,0)),
+			swap.mchammer = Character<ActionMCHammer>(2, new Vector3(10,0,0)),
+			swap.babe = Character<ActionBabe>(3, new Vector3(20,0,0)),
+			swap.cletus = Character<ActionCletus>(4, new Vector3(30,0,0))
+		};
+		GameObject[] cameras = {
+			swap.camObenLinks = new GameObject("camObenLinks"),
+			swap.camObenRechts = new GameObject("camObenRechts"),
+			swap.camUntenLinks = new GameObject("camUntenLinks"),
+			swap.camUntenRechts = new GameObject("camUntenRechts")
+		};
+		for (int i = 0; i < 4; i++) cameras[i].AddComponent<SmoothFollow>().following = characters[i];
+		// frames of 0.13 s never end on a whole second
+		do Host.Frame(0.13f); while (!swap.gui.enabled && Time.time < 30);
+		Assert.Equal("5", swap.gui.text);
+		Run(4.7f, 0.13f);
+		for (int i = 0; i < 4; i++) Assert.Equal(10 * i, characters[i].transform.position.x);
+		Run(0.4f, 0.13f);
+		for (int i = 0; i < 4; i++) {
+			int j = (int)(characters[i].transform.position.x / 10);
+			Assert.NotEqual(i, j);
+			Assert.Equal(10 * i, characters[j].transform.position.x);
+			Assert.Equal(j + 1, characters[i].GetComponent<MoveCharacter>().whoControlsMe);
+			Assert.Same(characters[i], cameras[j].GetComponent<SmoothFollow>().following);
+		}
+	}
+	
+	[Fact]
+	public void GeneratedMazeIsPerfectAndItsViewMarksTheStart () {
+		GameObject maze = new GameObject("MazeGenerator");
+		DebugMazeCells view = maze.AddComponent<DebugMazeCells>();
+		MazeGenerator generator = maze.AddComponent<MazeGenerator>();
+		generator.Width = 4;
+		generator.Height = 3;
+		Run(0.1f);
+		var cells = (List<MazeCell>)typeof(DebugMazeCells).GetField("Cells", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+		var at = cells.ToDictionary(c => (c.Location.x, c.Location.y));
+		MazeCell start = Assert.Single(cells, c => c.IsStartCell);
+		Assert.Same(at[(0,0)], start);
+		// breadth-first from the start through open exits
+		var distance = new Dictionary<MazeCell, int> { { start, 0 } };
+		var queue = new Queue<MazeCell>(new[] { start });
+		int exits = 0;
+		while (queue.Count > 0) {
+			MazeCell cell = queue.Dequeue();
+			foreach (MazeCell next in Behind(at, cell)) {
+				exits++;
+				if (distance.TryAdd(next, distance[cell] + 1)) queue.Enqueue(next);
+			}
+		}
+		Assert.Equal(12, distance.Count);
+		Assert.Equal(2 * 11, exits);
+		foreach (MazeCell cell in cells) Assert.Equal((float)distance[cell] / distance.Values.Max(), cell.NormalizedDistance, 4);
+		Host.DrawGizmos();
+		string[] cubes = output.ToString().Split('\n').Where(line => line.StartsWith("Gizmos.DrawCube")).ToArray();
+		Assert.Single(cubes, line => line.EndsWith("RGBA(0, 1, 0, 1)"));
+		Assert.Equal(1 + cells.Count(c => c.IsDeadEnd && !c.IsStartCell), cubes.Length);
+	}
+	
+	// The cells behind a cell's open exits, each open back towards it; a dead end has one.
+	static List<MazeCell> Behind (Dictionary<(float, float), MazeCell> at, MazeCell cell) {
+		float x = cell.Location.x, y = cell.Location.y;
+		var behind = new List<MazeCell>();
+		if (cell.ExitNorth && at[(x,y - 1)].ExitSouth) behind.Add(at[(x,y - 1)]);
+		if (cell.ExitSouth && at[(x,y + 1)].ExitNorth) behind.Add(at[(x,y + 1)]);
+		if (cell.ExitEast && at[(x + 1,y)].ExitWest) behind.Add(at[(x + 1,y)]);
+		if (cell.ExitWest && at[(x - 1,y)].ExitEast) behind.Add(at[(x - 1,y)]);
+		Assert.Equal((cell.ExitNorth ? 1 : 0) + (cell.ExitSouth ? 1 : 0) + (cell.ExitEast ? 1 : 0) + (cell.ExitWest ? 1 : 0), behind.Count);
+		Assert.Equal(behind.Count == 1, cell.IsDeadEnd);
+		return behind;
 	}
 }
