@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Program;
 
 public class ActionTests : Scene {
 	// Cletus stands on ground and faces a tile of the given layer.
@@ -71,7 +72,7 @@ public class ActionTests : Scene {
 		Input.Set("Action3", 1);
 		Run(1.2f);
 		Assert.False(body.enabled);
-		Assert.Contains("ParticleSystem.Play on ActionCletus", output.ToString());
+		Assert.Contains("ParticleSystem.Play on cletus", output.ToString());
 		Run(2);
 		Assert.True(body.enabled);
 		Assert.Equal(3, cletus.transform.position.x);

@@ -1,5 +1,7 @@
+using System;
 using UnityEngine;
 using Xunit;
+using static Program;
 
 public class HazardTests : Scene {
 	// Each player walks its character into a strip of the given layer in front of them all.
@@ -23,7 +25,7 @@ public class HazardTests : Scene {
 		Run(1);
 		foreach (GameObject character in characters) {
 			Assert.Equal(-1.5f, character.transform.position.y, 2);
-			Assert.Contains("PlayOneShot death" + character.name.Substring(6), output.ToString());
+			Assert.Contains("PlayOneShot death" + character.name, output.ToString(), StringComparison.OrdinalIgnoreCase);
 		}
 		Run(0.6f);
 		for (int i = 0; i < 4; i++) {

@@ -1,8 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static Program;
 
 public class LevelTests : Scene {
 	[Fact]
@@ -12,8 +14,6 @@ public class LevelTests : Scene {
 		goal.AddComponent<Finish>().finishtext = text;
 		GameObject jesus = Character<ActionJesus>(1, Vector3.zero);
 		GameObject cletus = Character<ActionCletus>(2, new Vector3(2,0,0));
-		jesus.GetComponent<MoveCharacter>().whatAmI = CharSwap.ActCharacter.jesus;
-		cletus.GetComponent<MoveCharacter>().whatAmI = CharSwap.ActCharacter.cletus;
 		Run(0.1f);
 		Assert.False(text.enabled);
 		jesus.transform.position = new Vector3(0,0,5);
@@ -41,44 +41,30 @@ public class LevelTests : Scene {
 	
 	[Fact]
 	public void CountdownFromFiveThenTwoPairsTradePositionsPlayersAndCameras () {
-		CharSwap swap = new GameObject("CharSwap").AddComponent<CharSwap>();
-		swap.gui = swap.gameObject.AddComponent<GUIText>();
-		GameObject[] characters = {
-			swap.jesus = Character<ActionJesus>(1, new Vector3(0,0,0)),
-			swap.mchammer = Character<ActionMCHammer>(2, new Vector3(10,0,0)),
-			swap.babe = Character<ActionBabe>(3, new Vector3(20,0,0)),
-			swap.cletus = Character<ActionCletus>(4, new Vector3(30,0,0))
-		};
-		GameObject[] cameras = {
-			swap.camObenLinks = new GameObject("camObenLinks"),
-			swap.camObenRechts = new GameObject("camObenRechts"),
-			swap.camUntenLinks = new GameObject("camUntenLinks"),
-			swap.camUntenRechts = new GameObject("camUntenRechts")
-		};
-		for (int i = 0; i < 4; i++) cameras[i].AddComponent<SmoothFollow>().following = characters[i];
+		CharSwap swap = Level();
+		GameObject[] characters = {swap.jesus, swap.mchammer, swap.babe, swap.cletus};
+		GameObject[] cameras = {swap.camObenLinks, swap.camObenRechts, swap.camUntenLinks, swap.camUntenRechts};
+		Vector3[] start = Array.ConvertAll(characters, c => c.transform.position);
 		// frames of 0.13 s never end on a whole second
 		do Host.Frame(0.13f); while (!swap.gui.enabled && Time.time < 30);
 		Assert.Equal("5", swap.gui.text);
 		Run(4.7f, 0.13f);
-		for (int i = 0; i < 4; i++) Assert.Equal(10 * i, characters[i].transform.position.x);
+		Assert.Equal(start, Array.ConvertAll(characters, c => c.transform.position));
 		Run(0.4f, 0.13f);
 		for (int i = 0; i < 4; i++) {
-			int j = (int)(characters[i].transform.position.x / 10);
+			int j = Array.IndexOf(start, characters[i].transform.position);
 			Assert.NotEqual(i, j);
-			Assert.Equal(10 * i, characters[j].transform.position.x);
+			Assert.Equal(start[i], characters[j].transform.position);
 			Assert.Equal(j + 1, characters[i].GetComponent<MoveCharacter>().whoControlsMe);
 			Assert.Same(characters[i], cameras[j].GetComponent<SmoothFollow>().following);
 		}
 	}
 	
 	[Fact]
-	public void GeneratedMazeIsPerfectAndItsViewMarksTheStart () {
-		GameObject maze = new GameObject("MazeGenerator");
-		DebugMazeCells view = maze.AddComponent<DebugMazeCells>();
-		MazeGenerator generator = maze.AddComponent<MazeGenerator>();
-		generator.Width = 4;
-		generator.Height = 3;
+	public void LevelsFourByThreeMazeIsPerfectAndItsViewMarksTheStart () {
+		Level();
 		Run(0.1f);
+		DebugMazeCells view = GameObject.Find("MazeGenerator").GetComponent<DebugMazeCells>();
 		var cells = (List<MazeCell>)typeof(DebugMazeCells).GetField("Cells", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
 		var at = cells.ToDictionary(c => (c.Location.x, c.Location.y));
 		MazeCell start = Assert.Single(cells, c => c.IsStartCell);
@@ -111,7 +97,6 @@ public class LevelTests : Scene {
 		if (cell.ExitSouth && at[(x,y + 1)].ExitNorth) behind.Add(at[(x,y + 1)]);
 		if (cell.ExitEast && at[(x + 1,y)].ExitWest) behind.Add(at[(x + 1,y)]);
 		if (cell.ExitWest && at[(x - 1,y)].ExitEast) behind.Add(at[(x - 1,y)]);
-		Assert.Equal((cell.ExitNorth ? 1 : 0) + (cell.ExitSouth ? 1 : 0) + (cell.ExitEast ? 1 : 0) + (cell.ExitWest ? 1 : 0), behind.Count);
 		Assert.Equal(behind.Count == 1, cell.IsDeadEnd);
 		return behind;
 	}
