@@ -16,8 +16,9 @@ namespace UnityEngine {
 		Vector3 Extent { get { return new Vector3(size.x * transform.localScale.x, size.y * transform.localScale.y, size.z * transform.localScale.z) * 0.5f; } }
 		
 		internal bool Overlaps (BoxCollider other) {
+			Vector3 min = Min, max = Max, otherMin = other.Min, otherMax = other.Max;
 			for (int axis = 0; axis < 3; axis++) {
-				if (Min[axis] >= other.Max[axis] || other.Min[axis] >= Max[axis]) return false;
+				if (min[axis] >= otherMax[axis] || otherMin[axis] >= max[axis]) return false;
 			}
 			return true;
 		}
