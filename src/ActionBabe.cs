@@ -86,7 +86,7 @@ public class ActionBabe : MonoBehaviour {
 			time = Time.time-startTime;
 			// Lerp clamps t to 1, so the character reaches 1.5 units down after one second and
 			// stays there until 1.5 seconds have passed.
-			Vector3 lerpPos = Vector3.Lerp(startPos, endPos, time);
+			lerpPos = Vector3.Lerp(startPos, endPos, time);
 			transform.position = lerpPos;
 			//wenn animationszeit vorbei, respawn
 			if (time > 1.5) {

@@ -54,7 +54,7 @@ public class ActionCletus : MonoBehaviour {
 			time = Time.time-startTime;
 			// Lerp clamps t to 1, so the sink ends after one second; respawn follows at 1.5
 			// seconds.
-			Vector3 lerpPos = Vector3.Lerp(startPos, endPos, time);
+			lerpPos = Vector3.Lerp(startPos, endPos, time);
 			transform.position = lerpPos;
 			//wenn animationszeit vorbei, respawn
 			if (time > 1.5) {

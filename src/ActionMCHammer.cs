@@ -40,7 +40,7 @@ public class ActionMCHammer : MonoBehaviour {
 		//die in spikes action
 		if (dieTimer) {
 			time = Time.time-startTime;
-			Vector3 lerpPos = Vector3.Lerp(startPos, endPos, time);
+			lerpPos = Vector3.Lerp(startPos, endPos, time);
 			transform.position = lerpPos;
 			//wenn animationszeit vorbei, respawn
 			if (time > 1.5) {
