@@ -58,7 +58,7 @@ public class CharSwap : MonoBehaviour {
 		if (Time.time - startTime >= swapTime-5){
 			gui.enabled=true;
 			// Counts down 5 to 1. For example, with 3.4 seconds left this shows 3 + 1 = 4.
-			gui.text = System.String.Format((((int)(swapTime-(Time.time-startTime))) + 1).ToString());
+			gui.text = ((int)(swapTime-(Time.time-startTime)) + 1).ToString();
 		}
 		else{
 			gui.enabled=false;
@@ -80,15 +80,10 @@ public class CharSwap : MonoBehaviour {
 		players.Add(3);
 		
 		
-		Vector3 jesusLoc = jesus.transform.position;
-		Vector3 mchammerLoc = mchammer.transform.position;
-		Vector3 babeLoc = babe.transform.position;
-		Vector3 cletusLoc = cletus.transform.position;
-		
-		positions.Add(jesusLoc);
-		positions.Add(mchammerLoc);
-		positions.Add(babeLoc);
-		positions.Add(cletusLoc);
+		positions.Add(jesus.transform.position);
+		positions.Add(mchammer.transform.position);
+		positions.Add(babe.transform.position);
+		positions.Add(cletus.transform.position);
 		
 		characters.Add(player1);
 		characters.Add(player2);
