@@ -40,34 +40,34 @@ public class ActionBabe : MonoBehaviour {
 			//if something is in front of player			
 			if(Physics.Raycast(pos, transform.forward, out hit,1)) {
 				
-				GameObject tmp = hit.collider.gameObject;
+				GameObject hitObject = hit.collider.gameObject;
 				
 				//if hit brick
-				if (tmp.layer==13) { 
+				if (hitObject.layer==13) { 
 					//brickstart
 					if(!brickTimer) { 
 						// The brick timer starts only once, so holding against a brick does not
 						// keep restarting the one-second window.
 						brickTimer=true;
 						brickStartTime=Time.time;
-						mchammer = tmp;
+						mchammer = hitObject;
 						// Tells the pushed object's scripts to accept brick breaking until
 						// StopBrickTimer is sent.
 						mchammer.BroadcastMessage("StartBrickTimer");
 					}
 					//push forward
-					CharacterController cc = tmp.GetComponent<CharacterController>();
+					CharacterController cc = hitObject.GetComponent<CharacterController>();
 					// Assumes the layer 13 object has a CharacterController.
 					cc.SimpleMove(transform.forward*30);
 				}
 				
 				//push player into wall
-				else if(tmp.tag=="Player" && player==null) {
-					tmp.particleSystem.Play ();
+				else if(hitObject.tag=="Player" && player==null) {
+					hitObject.particleSystem.Play ();
 					// Hides the player after one second and restores them at start after three;
 					// one victim at a time, until RespawnKilledPlayer.
 					Invoke("KillPlayer",1);
-					player = tmp;
+					player = hitObject;
 					//make him appear if he's dead
 					Invoke("RespawnKilledPlayer",3);
 				}

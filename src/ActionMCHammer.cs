@@ -9,7 +9,7 @@ public class ActionMCHammer : MonoBehaviour {
 	//stuff from hammertime action
 	private RaycastHit hit;
 	private Vector3 pos;
-	private float starttime=0;	
+	private float actionStartTime=0;	
 	
 	//startaction
 	private bool isacting=false;
@@ -32,7 +32,7 @@ public class ActionMCHammer : MonoBehaviour {
 		pos = transform.position + new Vector3(0,0.5f,0);
 		
 		//if brick in-front and action held for 2 seconds
-		if (isacting&&Physics.Raycast(pos,transform.forward,out hit,1)&&hit.collider.gameObject.layer==16&&Time.time-starttime>2){
+		if (isacting&&Physics.Raycast(pos,transform.forward,out hit,1)&&hit.collider.gameObject.layer==16&&Time.time-actionStartTime>2){
 			GameObject.Find("MazeGenerator").BroadcastMessage("PlayBrickDestroy");
 			Destroy (hit.collider.gameObject);
 		}
@@ -63,14 +63,14 @@ public class ActionMCHammer : MonoBehaviour {
 	void ActivateAction() {
 		//smash on press
 		if (!isacting) {
-			starttime=Time.time;
+			actionStartTime=Time.time;
 		}
 		isacting=true;
 	}
 	
 	void DeactivateAction() {
 		//smash on press
-		starttime=0;
+		actionStartTime=0;
 		isacting=false;
 	}
 	
